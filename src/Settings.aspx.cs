@@ -1,0 +1,8 @@
+using EPiServer;
+
+namespace DemoConnector
+{
+    public partial class Settings : UserControlBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using EPiServer;
+
+namespace DemoConnector
+{
+    public partial class Settings {
+    }
+}
