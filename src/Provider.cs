@@ -27,8 +27,7 @@ namespace DemoConnector
 
         public override IProviderSettings Settings
         {
-            // Returns its own property, so reading Settings recurses until the stack overflows.
-            get { return Settings; }
+            get { return new Settings(); }
         }
 
         public override string GetDashboardUrl()
@@ -97,10 +96,11 @@ namespace DemoConnector
                         switch (reader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                // Self-closing elements produce no EndElement node, so a start tag
-                                // written here is left open until an enclosing end tag or the
-                                // writer's disposal closes it.
+                                // Self-closing elements produce no EndElement node, so their start
+                                // tag is closed here at once.
                                 writer.WriteStartElement(reader.Name);
+                                if (reader.IsEmptyElement)
+                                    writer.WriteFullEndElement();
                                 break;
                             case XmlNodeType.Text:
                                 writer.WriteString(reader.Value);

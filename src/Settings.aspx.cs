@@ -1,8 +1,9 @@
 using EPiServer;
+using EPiServer.MarketingAutomationIntegration.Core;
 
 namespace DemoConnector
 {
-    public partial class Settings : UserControlBase
+    public partial class Settings : UserControlBase, IProviderSettings
     {
     }
 }

@@ -4,13 +4,18 @@ using System;
 namespace DemoConnector.Services
 {
     /// <summary>
-    /// Every member throws, so any caller asking for a token fails.
+    /// Issues its own token in memory: a new one on the first call or when ignoreCache is set,
+    /// the cached one otherwise.
     /// </summary>
     public class AuthenticationService : IAuthenticationService
     {
+        private string _token;
+
         public string GetOAuthToken(bool ignoreCache)
         {
-            throw new NotImplementedException();
+            if (_token == null || ignoreCache)
+                _token = Guid.NewGuid().ToString("N");
+            return _token;
         }
     }
 }

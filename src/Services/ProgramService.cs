@@ -8,18 +8,22 @@ using DemoConnector.Models;
 namespace DemoConnector.Services
 {
     /// <summary>
-    /// Creating and listing all programs throw; only the status and profile queries return data.
+    /// Programs created on an instance are kept in memory for its life, after the three fixed ones.
     /// </summary>
     public class ProgramService : IProgramService
     {
+        private List<IProgram> _createdPrograms = new List<IProgram>();
+
         public void CreateProgram(IProgram newProgram)
         {
-            throw new NotImplementedException();
+            _createdPrograms.Add(newProgram);
         }
 
         public IEnumerable<IProgram> GetAllPrograms()
         {
-            throw new NotImplementedException();
+            var Programs = new List<IProgram>(GetProgramsByStatus(default(ProgramStatus)));
+            Programs.AddRange(_createdPrograms);
+            return Programs;
         }
 
         /// <summary>

@@ -9,19 +9,19 @@ namespace DemoConnector.Services
     /// </summary>
     public class ProviderServices : IProviderServices
     {
+        private IAuthenticationService _authenticationService;
         private IListService _listService;
         private IProfileService _profileService;
         private IProgramService _programService;
         private IScoringService _scoringService;
 
-        /// <summary>
-        /// Always throws, unlike the other services, which are created on demand.
-        /// </summary>
         public IAuthenticationService AuthenticationService
         {
             get
             {
-                throw new System.NotImplementedException();
+                if (_authenticationService == null)
+                    _authenticationService = new AuthenticationService();
+                return _authenticationService;
             }
         }
 
