@@ -24,7 +24,7 @@ namespace DemoConnector.Services
         {
             return new Profile
             {
-                Id = 2147483647,
+                Id = int.MaxValue,
                 Email = "xyz@mail.example",
                 Columns = new Dictionary<string, object>()
             };
